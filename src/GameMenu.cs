@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -131,15 +132,15 @@ public GameObject car;
 		// PlayLevel is kept as a decimal string, and the next level is 0.1 higher, e.g. "1.2"
 		// becomes 1.3, which loads scene "Level1.3".
 		string overlay = PlayerPrefs.GetString ("PlayLevel");
-		float result = float.Parse (overlay);
+		float result = float.Parse (overlay, CultureInfo.InvariantCulture);
 		float value = result + 0.1f;
-		string f = "" + value;
+		string f = value.ToString (CultureInfo.InvariantCulture);
 
 		PlayerPrefs.SetString ("PlayLevel", f);
 
 		print (PlayerPrefs.GetString ("PlayLevel"));
        
-		Application.LoadLevel ("Level" + value);
+		Application.LoadLevel ("Level" + f);
 	}
     public void bestscore()
     {

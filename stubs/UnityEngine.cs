@@ -131,7 +131,4 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-	public static class SceneManager
-	{
-	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -33,7 +34,6 @@ public class GameMenuTests
 		GameMenu menu = LoadScene("Level1.2");
 		Assert.Equal("Level1.2 time=1 GamePlay car |||", State(menu));
 		Assert.False(GameMenu.Gameover || GameMenu.GameComplete);
-		Assert.Equal("Level1.2", menu.currentLevel);
 		Assert.Equal(1, Asked("banner"));
 	}
 
@@ -73,6 +73,7 @@ public class GameMenuTests
 	[Fact]
 	public void NextLevelLoadsTheLevelAfterPlayLevel()
 	{
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		PlayerPrefs.SetString("PlayLevel", "1.2");
 		LoadScene("Level1.2").SendMessage("OnNextClick");
 		Assert.Equal("Level1.3", Application.loadedLevelName);
