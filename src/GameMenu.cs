@@ -131,16 +131,14 @@ public GameObject car;
 		Time.timeScale = 1;
 		// PlayLevel is kept as a decimal string, and the next level is 0.1 higher, e.g. "1.2"
 		// becomes 1.3, which loads scene "Level1.3".
-		string overlay = PlayerPrefs.GetString ("PlayLevel");
-		float result = float.Parse (overlay, CultureInfo.InvariantCulture);
-		float value = result + 0.1f;
-		string f = value.ToString (CultureInfo.InvariantCulture);
+		string playLevel = PlayerPrefs.GetString ("PlayLevel");
+		string nextLevel = (float.Parse (playLevel, CultureInfo.InvariantCulture) + 0.1f).ToString (CultureInfo.InvariantCulture);
 
-		PlayerPrefs.SetString ("PlayLevel", f);
+		PlayerPrefs.SetString ("PlayLevel", nextLevel);
 
 		print (PlayerPrefs.GetString ("PlayLevel"));
        
-		Application.LoadLevel ("Level" + f);
+		Application.LoadLevel ("Level" + nextLevel);
 	}
     public void bestscore()
     {
