@@ -144,14 +144,12 @@ public GameObject car;
     {
 		int currentScore = PlayerPrefs.GetInt ("Score", 0);
 
-		int HighScore = PlayerPrefs.GetInt ("BestScore", 0);
+		int bestScore = PlayerPrefs.GetInt ("BestScore", 0);
 
           // With >=, a score that equals the best one is written again with the same value.
-          if (currentScore >= HighScore)
+          if (currentScore >= bestScore)
         {
-				HighScore = PlayerPrefs.GetInt("Score", 0);
-
-			PlayerPrefs.SetInt ("BestScore", HighScore);
+			PlayerPrefs.SetInt ("BestScore", currentScore);
 			print("Best");
         }
 
